@@ -18,6 +18,15 @@ public abstract class FreshScene {
 	protected static void Steps(float seconds){
 		for(int i = 0; i < Math.Round(seconds * 60); i++) Engine.Step(1f / 60);
 	}
+	// Steps frame by frame and reads the value after each frame.
+	protected static float[] Record(int frames, Func<float> value){
+		float[] values = new float[frames];
+		for(int frame = 0; frame < frames; frame++){
+			Engine.Step(1f / 60);
+			values[frame] = value();
+		}
+		return values;
+	}
 	protected static void Hit(MonoBehaviour shot, GameObject other){
 		shot.gameObject.SendMessage("OnTriggerEnter", other.GetComponent(typeof(Collider)));
 	}
@@ -110,11 +119,7 @@ public class ShotTests : FreshScene {
 	public void Pocisk5bOrbitsEitherWayWithAPulsingRadiusUntilItsTrailIsOut(){
 		Pocisk5b[] shots = { Scena.FirePocisk5b(0, -2), Scena.FirePocisk5b(0, -2) };
 		shots[1].przelacznik = true;
-		float[] radius = new float[30];
-		for(int frame = 0; frame < 30; frame++){
-			Engine.Step(1f / 60);
-			radius[frame] = shots[0].transform.position.magnitude;
-		}
+		float[] radius = Record(30, () => shots[0].transform.position.magnitude);
 		Assert.True(radius.Max() > 2 && radius.Min() < 2);
 		Assert.True(shots[0].transform.position.x < 0 && shots[1].transform.position.x > 0);
 		Assert.Equal(0.85f, shots[0].ogon.time, 0.001f);
@@ -196,11 +201,7 @@ public class ShotTests : FreshScene {
 	public void HeldEscapeOpensThePanelOnceWithAnElasticScaleUp(){
 		QuitObjS quit = Scena.QuitPanel();
 		Input.held.Add(KeyCode.Escape);
-		float most = 0;
-		for(int frame = 0; frame < 100; frame++){
-			Engine.Step(1f / 60);
-			most = Math.Max(most, quit.ExitPanel.transform.localScale.x);
-		}
+		float most = Record(100, () => quit.ExitPanel.transform.localScale.x).Max();
 		Assert.True(quit.ExitObj.activeSelf && most > 1.2f);
 		Assert.Equal(new Vector3(1, 1, 1), quit.ExitPanel.transform.localScale);
 	}
