@@ -33,6 +33,13 @@ public abstract class FreshScene {
 	protected static void Bump(MonoBehaviour shot, GameObject other){
 		shot.gameObject.SendMessage("OnCollisionEnter", new Collision{ gameObject = other });
 	}
+	// Steps until the script's object must still be there, checks it, then steps on until it must be gone.
+	protected static void LivesUntil(MonoBehaviour script, float stillThere, float gone){
+		Steps(stillThere);
+		Assert.True(Alive(script));
+		Steps(gone - stillThere);
+		Assert.False(Alive(script));
+	}
 	protected static bool Alive(MonoBehaviour script){
 		return Engine.objects.Contains(script.gameObject);
 	}
@@ -54,10 +61,7 @@ public class ShotTests : FreshScene {
 		Steps(1);
 		Assert.Equal(new[]{ 1, 1 }, new[]{ Organizer.Strzaly, Organizer.IDStrzalu });
 		Near(new Vector3(0, 0.7f, 0), shot.transform.position);
-		Steps(1);
-		Assert.True(Alive(shot));
-		Steps(0.15f);
-		Assert.False(Alive(shot));
+		LivesUntil(shot, 1f, 1.15f);
 	}
 
 	[Theory]
@@ -109,10 +113,7 @@ public class ShotTests : FreshScene {
 		Near(new Vector3(1.299f, 0.75f, 0), shot.transform.position);
 		Steps(1.5f);
 		Assert.InRange(shot.transform.position.magnitude, 0, 1.4f);
-		Steps(3.9f);
-		Assert.True(Alive(shot));
-		Steps(0.2f);
-		Assert.False(Alive(shot));
+		LivesUntil(shot, 3.9f, 4.1f);
 	}
 
 	[Fact]
@@ -123,10 +124,7 @@ public class ShotTests : FreshScene {
 		Assert.True(radius.Max() > 2 && radius.Min() < 2);
 		Assert.True(shots[0].transform.position.x < 0 && shots[1].transform.position.x > 0);
 		Assert.Equal(0.85f, shots[0].ogon.time, 0.001f);
-		Steps(2.8f);
-		Assert.True(Alive(shots[0]));
-		Steps(0.1f);
-		Assert.False(Alive(shots[0]));
+		LivesUntil(shots[0], 2.8f, 2.9f);
 	}
 
 	[Fact]
@@ -157,10 +155,7 @@ public class ShotTests : FreshScene {
 			Near(shot.transform.position, fragment.transform.position);
 			Assert.Equal("Pocisk4L(Clone)", fragment.name);
 		}
-		Steps(0.08f);
-		Assert.True(Alive(shot));
-		Steps(0.05f);
-		Assert.False(Alive(shot));
+		LivesUntil(shot, 0.08f, 0.13f);
 	}
 
 	[Fact]
@@ -191,10 +186,7 @@ public class ShotTests : FreshScene {
 		Near(new Vector3(0, 0.5f, 0), fragments[0].transform.position);
 		Near(new Vector3(0, -0.5f, 0), fragments[1].transform.position);
 		Assert.Equal(0.625f, fragments[0].ogon.time, 0.001f);
-		Steps(0.8f);
-		Assert.True(Alive(fragments[0]));
-		Steps(0.1f);
-		Assert.False(Alive(fragments[0]));
+		LivesUntil(fragments[0], 0.8f, 0.9f);
 	}
 
 	[Fact]
