@@ -25,8 +25,6 @@ public class Pocisk9 : MonoBehaviour {
 		}else{
 			Organizer.IDStrzalu = 0;
 		}
-		AudioSource1o.audio.pitch = 1f;
-		AudioSource1o.audio.PlayOneShot(boom, 0.4f);
 		// The impulse is taken from Organizer.SilaPocisku1 when the shot starts, so later changes
 		// do not affect shots already flying.
 		rigidbody.AddRelativeForce(new Vector3(Organizer.SilaPocisku1 * 1.8f, 0f, 0f), ForceMode.Impulse);
