@@ -28,9 +28,8 @@ public class Pocisk2b : MonoBehaviour {
 		if(koniecPaliwa == false){
 			trans.RotateAround(Vector3.zero, new Vector3(0, 0, -1), 120 * Time.deltaTime);
 		}
-		float zz = 0;
 		Vector3 p = trans.position;
-		p.z = zz;
+		p.z = 0;
 		trans.position = p;
 	}
 	void OnTriggerEnter(Collider other){

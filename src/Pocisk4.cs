@@ -54,8 +54,7 @@ public class Pocisk4 : MonoBehaviour {
 	/// Update and after a hit.
 	/// </summary>
 	void Wypluwanie(){
-		bool trueee = true;
-		if(wyplute == trueee && a == false){
+		if(wyplute == true && a == false){
 			a = true;
 			Instantiate(pocisk4a, trans.position, trans.rotation);
 			Instantiate(pocisk4b, trans.position, trans.rotation);

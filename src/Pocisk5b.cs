@@ -24,7 +24,6 @@ public class Pocisk5b : MonoBehaviour {
 	/// grows by 2 over that time.
 	/// </summary>
 	void Move(){
-		bool trueee = true;
 		if(ogon.time > 0){
 			ogon.time = ogon.time - 0.005f;
 			amplituda = amplituda + 0.01f;
@@ -40,7 +39,7 @@ public class Pocisk5b : MonoBehaviour {
 		if(speed <= -amplituda){
 			a = true;
 		}
-		if(a == trueee){
+		if(a == true){
 			if(speed < amplituda){
 				speed = speed +0.5f;
 			}

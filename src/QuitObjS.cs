@@ -12,8 +12,6 @@ public class QuitObjS : MonoBehaviour {
 		exit = false;
 	}
 	void Update(){
-		bool prawda;
-		prawda = true;
 		// Escape is read at most once every 0.5 s, so holding the key does not flood the handler.
 		if(Input.GetKey(KeyCode.Escape) && opoznieni == false){
 			exit = true;
@@ -21,7 +19,7 @@ public class QuitObjS : MonoBehaviour {
 		}
 		// Once opened, the panel is not opened again, because nothing here sets otwarte back to
 		// false.
-		if(exit == prawda && otwarte == false){
+		if(exit == true && otwarte == false){
 			exit = false;
 			OdpalExit();
 		}
