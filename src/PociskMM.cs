@@ -24,7 +24,7 @@ public class PociskMM : MonoBehaviour {
 	/// Shortens the trail by 0.025 at most every 10 ms and removes the shot once the trail time
 	/// reaches zero.
 	/// </summary>
-	public IEnumerator trailll(){
+	public IEnumerator SkracanieOgona(){
 		if(a1 == false){
 			a1 = true;
 			if(ogon.time > 0){
@@ -43,7 +43,7 @@ public class PociskMM : MonoBehaviour {
 	void Start(){
 	}
 	void Update(){
-		StartCoroutine(trailll());
+		StartCoroutine(SkracanieOgona());
 		if(!gora){
 			trans.Translate(new Vector3(0, speed * Time.deltaTime, 0), Space.Self);
 		}else{

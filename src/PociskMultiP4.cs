@@ -45,10 +45,10 @@ public class PociskMultiP4 : MonoBehaviour {
 		}
 	}
 	void Update(){
-		StartCoroutine(trailll());
+		StartCoroutine(SkracanieOgona());
 		trans.Translate(speed * Time.deltaTime, 0, 0);
 	}
-	public IEnumerator trailll(){
+	public IEnumerator SkracanieOgona(){
 		if(a1 == false){
 			a1 = true;
 			if(ogon.time > 0){
