@@ -37,12 +37,12 @@ public class Pocisk9 : MonoBehaviour {
 	void Zabij(){
 		if(a == false){
 			a = true;
-			GameObject boom;
+			GameObject wybuch;
 			// The explosion goes under PanelCenter with its scale reset to 1, at a fixed z of
 			// -0.02.
-			boom=(GameObject)Instantiate(bom1, new Vector3(transform.position.x, transform.position.y, -0.02f), transform.rotation);
-			boom.transform.parent = PanelC;
-			boom.transform.localScale = new Vector3(1f,1f,1f);
+			wybuch=(GameObject)Instantiate(bom1, new Vector3(transform.position.x, transform.position.y, -0.02f), transform.rotation);
+			wybuch.transform.parent = PanelC;
+			wybuch.transform.localScale = new Vector3(1f,1f,1f);
 			Destroy(gameObject);
 		}
 	}
